@@ -25,16 +25,13 @@ namespace GeneXus.Data.NTier
 {
 	public class CursorDef
 	{
-		/* parmDefs: for each parameter, { name, System.Data.DbType, length, decimals }. */
+		/* parmDefs: for each parameter, { name, System.Data.DbType, length, decimals }; the statement of a dynamic
+		   cursor comes from its helper. */
 		public CursorDef( string name, string stmt, Object[] parmDefs )
 		{
-			Name = name;
-			Stmt = stmt;
 			ParmDefs = parmDefs;
 		}
 
-		public string Name { get; private set; }
-		public string Stmt { get; private set; }
 		public Object[] ParmDefs { get; private set; }
 	}
 
@@ -78,7 +75,7 @@ namespace GeneXus.Data.NTier
 		void close( int cursor );
 	}
 
-	/* Runs one cursor at a time of its helper; its status is 101 once the rows run out. */
+	/* Runs one dynamic cursor at a time of its helper, with the constraints of dynParam; its status is 101 once the rows run out. */
 	public class DataStoreProvider : IDataStoreProvider, IFieldGetter
 	{
 		IGxContext context;
@@ -103,7 +100,7 @@ namespace GeneXus.Data.NTier
 		public void execute( int cursor, Object[] parms )
 		{
 			CursorDef def = helper.getCursors()[cursor].Def;
-			Object[] stmt = (dynConstraints == null) ? new Object[] { def.Stmt, new short[parms.Length] } : helper.getDynamicStatement( cursor, context, dynConstraints);
+			Object[] stmt = helper.getDynamicStatement( cursor, context, dynConstraints);
 			DbCommand cmd = context.GetDataStore( helper.getDataStoreName()).Connection.CreateCommand();
 			cmd.CommandText = (string)stmt[0];
 			for ( int i = 0 ; i < parms.Length ; i++ )
