@@ -641,7 +641,7 @@ namespace GeneXus.Programs
 		{
 			createObjects();
 			initialize();
-			AV5empresaID = (long)(Convert.ToInt64(getParm(obj,0)));
+			AV5empresaID = Convert.ToInt64(getParm(obj,0));
 			context.httpAjaxContext.ajax_rsp_assign_attri("", false, "AV5empresaID", StringUtil.LTrim( StringUtil.Str( (decimal)(AV5empresaID), 18, 0)));
 			AV7FECabEstadoFactura = (string)getParm(obj,1);
 			context.httpAjaxContext.ajax_rsp_assign_attri("", false, "AV7FECabEstadoFactura", AV7FECabEstadoFactura);
@@ -659,27 +659,27 @@ namespace GeneXus.Programs
 			context.httpAjaxContext.ajax_rsp_assign_attri("", false, "AV25FEFechaResumenIni", context.localUtil.Format(AV25FEFechaResumenIni, "99/99/99"));
 			AV24FEFechaResumenFin = (DateTime)getParm(obj,8);
 			context.httpAjaxContext.ajax_rsp_assign_attri("", false, "AV24FEFechaResumenFin", context.localUtil.Format(AV24FEFechaResumenFin, "99/99/99"));
-			AV13FEIDDocNro = (int)(Convert.ToInt32(getParm(obj,9)));
+			AV13FEIDDocNro = Convert.ToInt32(getParm(obj,9));
 			context.httpAjaxContext.ajax_rsp_assign_attri("", false, "AV13FEIDDocNro", StringUtil.LTrim( StringUtil.Str( (decimal)(AV13FEIDDocNro), 7, 0)));
 			AV14FEIDDocSerie = (string)getParm(obj,10);
 			context.httpAjaxContext.ajax_rsp_assign_attri("", false, "AV14FEIDDocSerie", AV14FEIDDocSerie);
-			AV15FEIDDocTipoCFE = (short)(Convert.ToInt16(getParm(obj,11)));
+			AV15FEIDDocTipoCFE = Convert.ToInt16(getParm(obj,11));
 			context.httpAjaxContext.ajax_rsp_assign_attri("", false, "AV15FEIDDocTipoCFE", StringUtil.LTrim( StringUtil.Str( (decimal)(AV15FEIDDocTipoCFE), 3, 0)));
 			AV16FERECDOCRECEP = (string)getParm(obj,12);
 			context.httpAjaxContext.ajax_rsp_assign_attri("", false, "AV16FERECDOCRECEP", AV16FERECDOCRECEP);
 			AV17FERecRznSocRecep = (string)getParm(obj,13);
 			context.httpAjaxContext.ajax_rsp_assign_attri("", false, "AV17FERecRznSocRecep", AV17FERecRznSocRecep);
-			AV6SucursalCodDgiSuc = (short)(Convert.ToInt16(getParm(obj,14)));
+			AV6SucursalCodDgiSuc = Convert.ToInt16(getParm(obj,14));
 			context.httpAjaxContext.ajax_rsp_assign_attri("", false, "AV6SucursalCodDgiSuc", StringUtil.LTrim( StringUtil.Str( (decimal)(AV6SucursalCodDgiSuc), 4, 0)));
-			AV18FECabIdFiltro = (long)(Convert.ToInt64(getParm(obj,15)));
+			AV18FECabIdFiltro = Convert.ToInt64(getParm(obj,15));
 			context.httpAjaxContext.ajax_rsp_assign_attri("", false, "AV18FECabIdFiltro", StringUtil.LTrim( StringUtil.Str( (decimal)(AV18FECabIdFiltro), 15, 0)));
 			AV19soloConError = (string)getParm(obj,16);
 			context.httpAjaxContext.ajax_rsp_assign_attri("", false, "AV19soloConError", AV19soloConError);
-			AV20Ferespuestaconfirmada = (short)(Convert.ToInt16(getParm(obj,17)));
+			AV20Ferespuestaconfirmada = Convert.ToInt16(getParm(obj,17));
 			context.httpAjaxContext.ajax_rsp_assign_attri("", false, "AV20Ferespuestaconfirmada", StringUtil.Str( (decimal)(AV20Ferespuestaconfirmada), 1, 0));
 			AV21ComprobantesExternos = (bool)getParm(obj,18);
 			context.httpAjaxContext.ajax_rsp_assign_attri("", false, "AV21ComprobantesExternos", StringUtil.BoolToStr( AV21ComprobantesExternos));
-			AV26Llamado = (short)(Convert.ToInt16(getParm(obj,19)));
+			AV26Llamado = Convert.ToInt16(getParm(obj,19));
 			context.httpAjaxContext.ajax_rsp_assign_attri("", false, "AV26Llamado", StringUtil.Str( (decimal)(AV26Llamado), 1, 0));
 		}
 
@@ -713,7 +713,7 @@ namespace GeneXus.Programs
 			while ( idxLst <= Form.Jscriptsrc.Count )
 			{
 				context.AddJavascriptSource(StringUtil.RTrim( Form.Jscriptsrc.Item(idxLst)), "?"+"202162820142015");
-				idxLst = (int)(idxLst+1);
+				idxLst = idxLst+1;
 			}
 		}
 
@@ -737,7 +737,7 @@ namespace GeneXus.Programs
 			init_default_properties( ) ;
 			Form.Headerrawhtml = "";
 			Form.Background = "";
-			Form.Backcolor = (int)(0xFFFFFF);
+			Form.Backcolor = 0xFFFFFF;
 			Form.Caption = "WWFacturacion Electronica Main";
 		}
 
