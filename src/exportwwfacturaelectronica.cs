@@ -105,7 +105,7 @@ namespace GeneXus.Programs
 		{
 			/* GeneXus formulas */
 			/* Output device settings */
-			AV31Guid = (Guid)(Guid.NewGuid( ));
+			AV31Guid = Guid.NewGuid( );
 			AV22ExcelFilename = "PublicTempStorage/FacturacionElectronica" + AV31Guid.ToString() + ".xlsx";
 			AV29ExcelDocument.Open(AV22ExcelFilename);
 			AV29ExcelDocument.get_Cells(1, 1).Text = "Id";
@@ -170,7 +170,7 @@ namespace GeneXus.Programs
 				AV29ExcelDocument.get_Cells(AV30CellRow, 14).Number = A14FERespuestaConfirmada;
 				AV29ExcelDocument.get_Cells(AV30CellRow, 15).Number = A15FEIDDocIndCobPropia;
 				AV29ExcelDocument.get_Cells(AV30CellRow, 16).Text = StringUtil.RTrim( A16FECabMsgError);
-				AV30CellRow = (int)(AV30CellRow+1);
+				AV30CellRow = AV30CellRow+1;
 				pr_default.readNext(0);
 			}
 			pr_default.close(0);
@@ -199,7 +199,7 @@ namespace GeneXus.Programs
 
 		public override void initialize( )
 		{
-			AV31Guid = (Guid)(System.Guid.Empty);
+			AV31Guid = Guid.Empty;
 			AV29ExcelDocument = new ExcelDocumentI();
 			lV8FEEmiRznSoc = "" ;
 			lV17FERecRznSocRecep = "" ;
