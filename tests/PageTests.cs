@@ -75,14 +75,13 @@ public class Site : MarshalByRefObject
 		panel.setparameters( parms);
 		panel.getresponse( "");
 		string component = writer.ToString();
-		long empresaID = 7;
-		string s1 = "", s2 = "", s3 = "", s4 = "", s10 = "", s12 = "", s13 = "", s16 = "";
-		DateTime d5 = DateTime.MinValue, d6 = d5, d7 = d5, d8 = d5;
-		int n9 = 0;
-		short n11 = 0, n14 = 0, n17 = 0, llamado = 0;
-		long n15 = 0;
-		bool b18 = false;
-		new wwfacturacionelectronicamain( caller).execute( ref empresaID, ref s1, ref s2, ref s3, ref s4, ref d5, ref d6, ref d7, ref d8, ref n9, ref s10, ref n11, ref s12, ref s13, ref n14, ref n15, ref s16, ref n17, ref b18, ref llamado);
+		long empresaID = 7, FECabIdFiltro = 0;
+		string FECabEstadoFactura = "", FEEmiRznSoc = "", FEEstadoEntreEmpresas = "", FEFacturaIDUnico = "", FEIDDocSerie = "", FERECDOCRECEP = "", FERecRznSocRecep = "", soloConError = "";
+		DateTime FEFechaAltafin = DateTime.MinValue, FEFechaAltaIni = FEFechaAltafin, FEFechaResumenIni = FEFechaAltafin, FEFechaResumenFin = FEFechaAltafin;
+		int FEIDDocNro = 0;
+		short FEIDDocTipoCFE = 0, SucursalCodDgiSuc = 0, Ferespuestaconfirmada = 0, Llamado = 0;
+		bool ComprobantesExternos = false;
+		new wwfacturacionelectronicamain( caller).execute( ref empresaID, ref FECabEstadoFactura, ref FEEmiRznSoc, ref FEEstadoEntreEmpresas, ref FEFacturaIDUnico, ref FEFechaAltafin, ref FEFechaAltaIni, ref FEFechaResumenIni, ref FEFechaResumenFin, ref FEIDDocNro, ref FEIDDocSerie, ref FEIDDocTipoCFE, ref FERECDOCRECEP, ref FERecRznSocRecep, ref SucursalCodDgiSuc, ref FECabIdFiltro, ref soloConError, ref Ferespuestaconfirmada, ref ComprobantesExternos, ref Llamado);
 		return new[] { component, writer.ToString().Substring( component.Length) };
 	}
 }
@@ -98,10 +97,10 @@ public class PageTests
 		return site.Run( query, body, ajax);
 	}
 
-	static string Parms( string set, int llamado )
+	static string Parms( string filters, int llamado )
 	{
 		string[] parms = "901,,,,,,,,,0,,0,,,0,0,,0,false,0".Split( ',');
-		foreach ( string item in set.Split( new[] { ';' }, StringSplitOptions.RemoveEmptyEntries) )
+		foreach ( string item in filters.Split( new[] { ';' }, StringSplitOptions.RemoveEmptyEntries) )
 		{
 			parms[int.Parse( item.Split( '=')[0])] = item.Split( '=')[1];
 		}
